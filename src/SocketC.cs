@@ -1,0 +1,468 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Windows.Forms;
+using System.Net.Sockets;
+using System.Net;
+using System.Data;
+
+namespace SmartDeviceProject1
+{
+    class SocketC
+    {
+
+        static IPHostEntry ipHost;
+        static IPAddress ipAddr;
+        static IPEndPoint ipEndPoint;
+        static Socket Client;
+        internal static string IP;
+        internal static int TimeOut_Read;
+
+        /// <summary>
+        /// Resolves IP by DNS, takes the first address and connects on port 2000. Resolution runs
+        /// before the try, so a lookup failure propagates to the caller instead of showing the
+        /// message.
+        /// </summary>
+        public static bool CreateSocket()
+        {
+
+            //-------создаем точку соединения---------
+            ipHost = Dns.GetHostEntry(IP);
+            ipAddr = ipHost.AddressList[0];
+            ipEndPoint = new IPEndPoint(ipAddr,
+                           (Int32.Parse("2000")));
+            //-------создаем сокет клиента---------
+            try
+            {
+                Client = new Socket(AddressFamily.InterNetwork,
+                           SocketType.Stream, ProtocolType.Tcp);
+
+                //-----соединяемся с удаленным хостом--------
+                Client.Connect(ipEndPoint);
+
+                return true;
+
+            }
+            catch
+            {
+                MessageBox.Show("Ошибка соединения с сервером, возможно он не запущен!", "Ошибка", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                return false;
+            }
+
+        } //**
+
+        public static bool SendDataToServer(String Data)
+        {
+            //-----------кодируем сообщение--------
+            Encoding ASCII = Encoding.GetEncoding(1251);
+
+            // The socket is created lazily, on the first send only. CloseSocket does not clear the
+            // field, so a closed socket is not recreated here.
+            if (Client == null)
+            {
+                if (!CreateSocket())
+                {
+                    return false;
+                }
+            }
+
+            // Connected reports the state as of the last operation, not a live check.
+            if (Client.Connected)  //Проверили наличие соединения
+            {
+                try
+                {
+                    //------посылаем сообщение-------------
+                    byte[] byteSend = ASCII.GetBytes(Data);
+                    Client.Send(byteSend);
+                    return true;
+                }
+                catch
+                {
+                    MessageBox.Show("Не удалось отправить запрос на сервер, попробуйте еще раз!", "Ошибка", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                    return false;
+                }
+
+
+
+            }
+
+            else
+            {
+
+                MessageBox.Show("Не удалось отправить запрос на сервер, попробуйте еще раз!",  "Ошибка", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                return false;
+
+            }
+
+        } //**
+
+        /// <summary>
+        /// Makes a single Receive of up to 2048 bytes, so a longer or split reply is read only in
+        /// part. ERROR is tested before SUCCESS, so a reply holding both counts as failure. If
+        /// Client is null, the exception is caught and false returns with ErrorText empty.
+        /// </summary>
+        public static Boolean GetDataFromServerEND(ref string ErrorText)
+        {
+
+            ErrorText = "";
+
+            Encoding ASCII = Encoding.GetEncoding(1251);
+
+            string downloadStr = "";
+            int ct = 0;
+
+            byte[] bufReceiveData = new byte[2048];
+
+            try
+            {
+                //------принимаем ответ сервера------------
+                ct = Client.Receive(bufReceiveData);
+
+            }
+            catch
+            {
+                return false;
+            }
+
+            // Receive returns 0 when the server closes the connection. That leaves an empty
+            // string, which ends in the generic error below.
+            downloadStr = downloadStr + ASCII.GetString(bufReceiveData, 0, ct);
+
+
+            if (downloadStr.IndexOf("ERROR", 0) != -1)
+            {
+                ErrorText = GetPodstroka(downloadStr);
+
+                return false;
+            }
+
+            if (downloadStr.IndexOf("SUCCESS", 0) != -1)
+            {
+                ErrorText = GetPodstroka(downloadStr);
+
+
+                return true;
+            }
+
+            ErrorText = "Ошибка получения данных!";
+
+            return false;
+
+        } //**
+
+        /// <summary>
+        /// Drops the text before the first space when that space is not at index 0, then trims: "12
+        /// abc" becomes "abc".
+        /// </summary>
+        public static string DelBackSpace(string TextData)
+        {
+            int n = TextData.IndexOf(" ", 0, TextData.Length);
+            if (n != 0 && n != -1)
+            {
+                TextData = TextData.Remove(0, n);
+            }
+            TextData = TextData.Trim();
+
+            return TextData;
+
+        }
+
+        /// <summary>
+        /// Drops everything up to and including the first ';': "ERROR;no doc" becomes "no doc". A
+        /// leading ';', or no ';' at all, leaves the text as is, only trimmed.
+        /// </summary>
+        static internal string GetPodstroka(string Stroka)
+        {
+            int count = Stroka.IndexOf(";", 0, Stroka.Length);
+            if (count != 0 && count != -1)
+            {
+                Stroka = Stroka.Remove(0, count + 1);
+            }
+
+            return Stroka.Trim();
+
+        }
+
+        /// <summary>
+        /// Waits up to TimeOut_Read microseconds for readable data. Poll also returns true when the
+        /// peer has closed the connection. Without ConnectSettings.xml the timeout is 0 and Poll
+        /// returns at once.
+        /// </summary>
+        static internal bool ProverkaSocketa()
+        {
+            if (Client.Poll(TimeOut_Read, SelectMode.SelectRead))
+            {
+                return true;
+            }
+            else
+            {
+                MessageBox.Show("Данные не дошли!", "Ошибка", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                return false;
+            }
+
+        }
+
+        internal static bool ConnectWithSocket()
+        {
+            CloseSocket();
+
+            if (CreateSocket())
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Client keeps its reference after Close; ConnectWithSocket replaces it with a new socket.
+        /// </summary>
+        public static void CloseSocket()
+        {
+            if (Client != null)
+            {
+                try
+                {
+                    Client.Shutdown(SocketShutdown.Both);
+                    Client.Close();
+                }
+                catch { }
+            }
+        }
+
+        /// <summary>
+        /// Returns the terminal's own local address, or an empty string when not connected.
+        /// </summary>
+        internal static string ReturnIP()
+        {
+            String IP = "";
+
+            if (Client.Connected)
+            {
+                IP = ((IPEndPoint)Client.LocalEndPoint).Address.ToString();
+            }
+
+            return IP;
+        }
+
+        /// <summary>
+        /// Returns the spaces that pad a number to four characters: 7 gives three spaces, 1234
+        /// gives none. From 10000 on, nothing is added and the field grows past four.
+        /// </summary>
+        private static string GetSpaces(int CountS)
+        {
+            String StrCountS = CountS.ToString();
+            String Prob;
+            Prob = "";
+            CountS = 4 - StrCountS.Length;
+
+            for (int i = 0; i < CountS; i++)
+            { Prob = Prob + " "; }
+            return Prob;
+
+        }
+
+        /// <summary>
+        /// Builds a frame: the fixed field "4   ", the row count padded to four characters, then
+        /// each row's length padded to four followed by its value. Rows "AB" and "XYZ" give "4   2
+        /// 2   AB3   XYZ". Lengths count characters, which equal bytes because code page 1251 is
+        /// single-byte.
+        /// </summary>
+        internal static string RrepareSrt()
+        {
+            string Prob = "";
+            string SendString = "4   ";
+            Prob = GetSpaces(main.TableToSend.Rows.Count);
+            SendString = SendString + main.TableToSend.Rows.Count.ToString() + Prob;
+            string TempStr;
+            foreach (DataRow Rows in main.TableToSend.Rows)
+            {
+                Prob = GetSpaces(Rows[0].ToString().Length);
+                TempStr = Rows[0].ToString().Length.ToString();
+                SendString = SendString + TempStr + Prob + Rows[0];
+            }
+
+
+            return SendString;
+        }
+
+        /// <summary>
+        /// Reads one framed message: a four-byte, space-padded length, then that many bytes of
+        /// body. Each part takes a single Receive, which may return fewer bytes than asked; the
+        /// rest stays in the socket for the next read.
+        /// </summary>
+        internal static Boolean cReceive(ref string Text, ref string ErrorText)
+        {
+            //------кодируем сообщения---------
+            Encoding utf = Encoding.GetEncoding(1251);
+
+            Byte[] bytes1 = new Byte[1024 * 40];
+
+            string data1;
+            data1 = "";
+
+            Int32 bytesRec;
+
+            System.Threading.Thread.Sleep(1);
+
+            try
+            {
+                bytesRec = Client.Receive(bytes1, 4, SocketFlags.None);
+            }
+            catch
+            {
+                ErrorText = "Ошибка при чтении данных!";
+                return false;
+            }
+            data1 = data1 + utf.GetString(bytes1, 0, bytesRec);
+
+            data1 = data1.Trim();
+
+            Int32 CountBytesToReceive;
+
+
+            try
+            {
+                CountBytesToReceive = Convert.ToInt32(data1);
+            }
+            catch
+            {
+                ErrorText = "Ошибка при чтении данных!";
+                return false;
+            }
+
+            // Keeps the body length within the 40960-byte buffer, so Receive is never asked for
+            // more than it can hold.
+            if (CountBytesToReceive < 0 || CountBytesToReceive > bytes1.Length)
+            {
+                ErrorText = "Ошибка при чтении данных!";
+                return false;
+            }
+
+            data1 = "";
+            //-------ждем прихода ответного сообщения------------
+            try
+            {
+                bytesRec = Client.Receive(bytes1, CountBytesToReceive, SocketFlags.None);
+            }
+            catch
+            {
+                ErrorText = "Ошибка при чтении данных!";
+                return false;
+            }
+            data1 = data1 + utf.GetString(bytes1, 0, bytesRec);
+
+            data1 = data1.Trim();
+
+            //------обрабатываем принятое сообщение-----------
+            if (data1.IndexOf("ERROR", 0) != -1)
+            {
+                ErrorText = data1;
+                return false;
+            }
+
+            // An "OK;" reply also returns false, with the whole reply in ErrorText and Text left
+            // unchanged.
+            if (data1.IndexOf("OK;", 0) != -1)
+            {
+                ErrorText = data1;
+                return false;
+            }
+
+            // A body of exactly "0" means the server has nothing to send.
+            if (data1 == "0")
+            {
+                ErrorText = "Нечего читать!";
+                return false;
+            }
+
+            ErrorText = "";
+
+            Text = data1.Trim();
+
+            return true;
+        }
+
+        /// <summary>
+        /// The first framed message holds the number of lines, followed by that many framed
+        /// messages. Returns null after showing a message on any failure. Otherwise it returns a
+        /// 5000-slot array whose unused slots are null, so callers stop at the first null.
+        /// </summary>
+        internal static String[] recive()
+        {
+
+            string Text;
+            string ErrorText;
+
+            String[] MassStroka = new String[5000];
+
+            Text = "";
+            ErrorText = "";
+
+            // The Poll timeout applies only before the first message; later Receive calls block
+            // with the socket's default and no timeout.
+            if (!ProverkaSocketa()) { return null; }
+
+            if (!cReceive(ref Text, ref ErrorText))
+            {
+                if (ErrorText != "")
+                {
+                    MessageBox.Show(ErrorText, "Сообщение");
+                }
+                return null;
+            }
+            else
+            {
+                if (Text != "0")
+                {
+                    Int32 cc;
+                    try
+                    {
+                        cc = Convert.ToInt32(Text);
+                    }
+                    catch
+                    {
+                        MessageBox.Show("Ошибка при чтении данных!", "Сообщение");
+                        return null;
+                    }
+
+                    // The line count may not exceed the 5000 slots of the array.
+                    if (cc < 0 || cc > MassStroka.Length)
+                    {
+                        MessageBox.Show("Ошибка при чтении данных!", "Сообщение");
+                        return null;
+                    }
+
+                    for (int i = 0; i < cc; i++)
+                    {
+                        Text = "";
+                        ErrorText = "";
+                        if (!cReceive(ref Text, ref ErrorText))
+                        {
+                            if (ErrorText != "")
+                            {
+                                MessageBox.Show(ErrorText, "Сообщение");
+                            }
+                            return null;
+                        }
+                        else
+                        {
+                            MassStroka[i] = Text;
+                        }
+                    }
+                    return MassStroka;
+                }
+                else
+                {
+                    MessageBox.Show("Ошибка получения данных!", "Сообщение");
+                    return null;
+                }
+
+            }
+
+        }
+
+    }
+}
