@@ -27,11 +27,10 @@ namespace SmartDeviceProject1
                 MyStatusNotifyHandler = new SystemC.EventHandler(MyReader_StatusNotify);
 
                 MyReader.Actions.Enable();
-                // The read is queued before the handlers are attached, so a scan that finishes in
-                // between raises no notification and is never stored.
-                MyReader.Actions.Read(MyReaderData);
+                // The handlers are attached before the read is queued, so no scan goes unnoticed.
                 MyReader.StatusNotify += MyStatusNotifyHandler;
                 MyReader.ReadNotify += MyReadNotifyHandler;
+                MyReader.Actions.Read(MyReaderData);
             }
             catch
             { return false; }
@@ -43,9 +42,10 @@ namespace SmartDeviceProject1
         {
             try
             {
-                // Only disables the reader; the handlers stay attached, so a later ScanerOn adds a
-                // second copy of each.
+                // The handlers are detached too, so a later ScanerOn does not add a second copy.
                 MyReader.Actions.Disable();
+                MyReader.StatusNotify -= MyStatusNotifyHandler;
+                MyReader.ReadNotify -= MyReadNotifyHandler;
             }
             catch { return false;  }
             return true;
@@ -66,14 +66,15 @@ namespace SmartDeviceProject1
                 MyReader.ReadNotify += MyReadNotifyHandler; // reestablish the read handler
 
                 // Queues the next read into the same buffer, so scanning continues after each
-                // success. It is queued only on success, so after a failed or cancelled read no
-                // further read is pending.
+                // success. After a failed read the next one is queued too; after a cancelled read
+                // none is pending.
                 MyReader.Actions.Read(MyReaderData);
             }
             else if (TheReaderData.Result != Symbol.Results.CANCELED)
             {
                 string ReadfailedMessage = "Read Failed\n" +
                                             "Result = " + ((int)TheReaderData.Result).ToString("X8");
+                MyReader.Actions.Read(MyReaderData);
             }
         }
 

@@ -19,21 +19,20 @@ namespace SmartDeviceProject1
         internal static int TimeOut_Read;
 
         /// <summary>
-        /// Resolves IP by DNS, takes the first address and connects on port 2000. Resolution runs
-        /// before the try, so a lookup failure propagates to the caller instead of showing the
-        /// message.
+        /// Resolves IP by DNS, takes the first address and connects on port 2000. A lookup failure
+        /// shows the same message as a failed connection.
         /// </summary>
         public static bool CreateSocket()
         {
 
-            //-------создаем точку соединения---------
-            ipHost = Dns.GetHostEntry(IP);
-            ipAddr = ipHost.AddressList[0];
-            ipEndPoint = new IPEndPoint(ipAddr,
-                           (Int32.Parse("2000")));
-            //-------создаем сокет клиента---------
             try
             {
+                //-------создаем точку соединения---------
+                ipHost = Dns.GetHostEntry(IP);
+                ipAddr = ipHost.AddressList[0];
+                ipEndPoint = new IPEndPoint(ipAddr,
+                               (Int32.Parse("2000")));
+                //-------создаем сокет клиента---------
                 Client = new Socket(AddressFamily.InterNetwork,
                            SocketType.Stream, ProtocolType.Tcp);
 
@@ -56,9 +55,9 @@ namespace SmartDeviceProject1
             //-----------кодируем сообщение--------
             Encoding ASCII = Encoding.GetEncoding(1251);
 
-            // The socket is created lazily, on the first send only. CloseSocket does not clear the
-            // field, so a closed socket is not recreated here.
-            if (Client == null)
+            // The socket is created on the first send, and again when it failed to connect or was
+            // closed.
+            if (Client == null || !Client.Connected)
             {
                 if (!CreateSocket())
                 {

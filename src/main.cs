@@ -121,12 +121,13 @@ namespace SmartDeviceProject1
         }
 
         /// <summary>
-        /// The settings files are looked up in the directory of the running assembly.
+        /// The settings files are looked up in the directory of the running assembly. CodeBase is
+        /// a file: URI, so its local path is taken.
         /// </summary>
         internal static string GetApplicationPath()
         {
             string Path;
-            Path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            Path = System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             return Path;
         }
 

@@ -68,8 +68,8 @@ namespace SmartDeviceProject1
 
         /// <summary>
         /// Finds the file name by display text, and the first matching row wins. The selected text
-        /// is trimmed but the stored names are not, so a name with surrounding spaces never
-        /// matches. A row with an empty file name opens nothing.
+        /// and the stored names are both trimmed, so surrounding spaces don't matter. A row with an
+        /// empty file name opens nothing.
         /// </summary>
         private void Vibor()
         {
@@ -80,7 +80,7 @@ namespace SmartDeviceProject1
             string FileName = string.Empty;
                 foreach (DataRow dr in main.DocSettings.Rows)
                 {
-                    if (dr[0].ToString() == TempS)
+                    if (dr[0].ToString().Trim() == TempS)
                     {
                         FileName = dr[1].ToString();
                         break;
