@@ -35,7 +35,8 @@ namespace SmartDeviceProject1
             }
             if (MassStroka == null)
             {
-                Close();
+                // Ends the dialog: Close is not honoured while the screen is still loading.
+                DialogResult = DialogResult.Cancel;
                 return;
             }
 
