@@ -40,9 +40,8 @@ namespace SmartDeviceProject1.Tests
         {
             main.DocSettings.Rows.Add("  Остатки  ", "prihod_001");
             string Title = null;
-            OpenDocument(3, delegate(Form1 Doc) { Title = Doc.Text; Doc.Close(); });
+            menuDoc Menu = OpenDocument(3, delegate(Form1 Doc) { Title = Doc.Text; Doc.Close(); });
 
-            menuDoc Menu = (menuDoc)Application.OpenForms.Cast<Form>().First(f => f is menuDoc);
             Assert.Equal(new[] { "Приход 001", "Расход 002", "Инвентаризация", "  Остатки  " },
                 ((ListBox)Field(Menu, "listBox1")).Items.Cast<object>().Select(o => o.ToString()));
             Assert.Equal("Остатки", Title);

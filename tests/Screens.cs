@@ -70,13 +70,14 @@ namespace SmartDeviceProject1.Tests
         /// <summary>
         /// Opens the document at Index through menuDoc's Enter and runs Act on its screen.
         /// </summary>
-        internal void OpenDocument(int Index, Action<Form1> Act)
+        internal menuDoc OpenDocument(int Index, Action<Form1> Act)
         {
             menuDoc Menu = new menuDoc();
             Menu.Show();
             ((ListBox)Field(Menu, "listBox1")).SelectedIndex = Index;
             When<Form1>(Act);
             Key(Menu, "listBox1_KeyDown", Keys.Enter);
+            return Menu;
         }
 
         /// <summary>
