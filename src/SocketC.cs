@@ -33,7 +33,7 @@ namespace SmartDeviceProject1
                 ipEndPoint = new IPEndPoint(ipAddr,
                                (Int32.Parse("2000")));
                 //-------создаем сокет клиента---------
-                Client = new Socket(AddressFamily.InterNetwork,
+                Client = new Socket(ipAddr.AddressFamily,
                            SocketType.Stream, ProtocolType.Tcp);
 
                 //-----соединяемся с удаленным хостом--------
@@ -44,6 +44,8 @@ namespace SmartDeviceProject1
             }
             catch
             {
+                // The socket that failed to connect is released, not left open in Client.
+                CloseSocket();
                 MessageBox.Show("Ошибка соединения с сервером, возможно он не запущен!", "Ошибка", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                 return false;
             }
@@ -97,8 +99,8 @@ namespace SmartDeviceProject1
 
         /// <summary>
         /// Makes a single Receive of up to 2048 bytes, so a longer or split reply is read only in
-        /// part. ERROR is tested before SUCCESS, so a reply holding both counts as failure. If
-        /// Client is null, the exception is caught and false returns with ErrorText empty.
+        /// part. ERROR is tested before SUCCESS, so a reply holding both counts as failure. A
+        /// Receive that throws returns false with the same error text as an empty reply.
         /// </summary>
         public static Boolean GetDataFromServerEND(ref string ErrorText)
         {
@@ -120,6 +122,7 @@ namespace SmartDeviceProject1
             }
             catch
             {
+                ErrorText = "Ошибка получения данных!";
                 return false;
             }
 
@@ -217,6 +220,7 @@ namespace SmartDeviceProject1
 
         /// <summary>
         /// Client keeps its reference after Close; ConnectWithSocket replaces it with a new socket.
+        /// Shutdown throws on a socket that is not connected, so Close stands outside its try.
         /// </summary>
         public static void CloseSocket()
         {
@@ -225,9 +229,9 @@ namespace SmartDeviceProject1
                 try
                 {
                     Client.Shutdown(SocketShutdown.Both);
-                    Client.Close();
                 }
                 catch { }
+                Client.Close();
             }
         }
 
@@ -289,8 +293,7 @@ namespace SmartDeviceProject1
 
         /// <summary>
         /// Reads one framed message: a four-byte, space-padded length, then that many bytes of
-        /// body. Each part takes a single Receive, which may return fewer bytes than asked; the
-        /// rest stays in the socket for the next read.
+        /// body. Each part is read whole, however the server's bytes are split on the way.
         /// </summary>
         internal static Boolean cReceive(ref string Text, ref string ErrorText)
         {
@@ -308,7 +311,15 @@ namespace SmartDeviceProject1
 
             try
             {
-                bytesRec = Client.Receive(bytes1, 4, SocketFlags.None);
+                // Receive may return part of what was asked, so it is called until the four bytes
+                // are in or the server closes the connection.
+                bytesRec = 0;
+                while (bytesRec < 4)
+                {
+                    Int32 ct = Client.Receive(bytes1, bytesRec, 4 - bytesRec, SocketFlags.None);
+                    if (ct == 0) break;
+                    bytesRec += ct;
+                }
             }
             catch
             {
@@ -344,7 +355,13 @@ namespace SmartDeviceProject1
             //-------ждем прихода ответного сообщения------------
             try
             {
-                bytesRec = Client.Receive(bytes1, CountBytesToReceive, SocketFlags.None);
+                bytesRec = 0;
+                while (bytesRec < CountBytesToReceive)
+                {
+                    Int32 ct = Client.Receive(bytes1, bytesRec, CountBytesToReceive - bytesRec, SocketFlags.None);
+                    if (ct == 0) break;
+                    bytesRec += ct;
+                }
             }
             catch
             {

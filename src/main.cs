@@ -271,6 +271,7 @@ namespace SmartDeviceProject1
                 SmartDeviceProject1.menuDoc menu_doc = new SmartDeviceProject1.menuDoc();
                 // ShowDialog blocks until the submenu closes, so the main menu stays behind it.
                 menu_doc.ShowDialog();
+                menu_doc.Dispose();
                 menu_doc = null;
                 return;
             }
@@ -278,6 +279,7 @@ namespace SmartDeviceProject1
             {
                 SmartDeviceProject1.menuSet menu_set = new SmartDeviceProject1.menuSet();
                 menu_set.ShowDialog();
+                menu_set.Dispose();
                 menu_set = null;
                 return;
             }

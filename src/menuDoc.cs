@@ -89,9 +89,10 @@ namespace SmartDeviceProject1
                 if (FileName != string.Empty)
                 {
                     // ShowDialog keeps this list behind the document screen until that screen
-                    // closes.
+                    // closes. A closed dialog is not disposed by itself, so it is disposed here.
                     SmartDeviceProject1.Form1 Doc = new Form1(TempS, FileName);
                     Doc.ShowDialog();
+                    Doc.Dispose();
                 }
 
         }

@@ -1,4 +1,8 @@
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using Xunit;
 
 namespace SmartDeviceProject1.Tests
@@ -44,6 +48,36 @@ namespace SmartDeviceProject1.Tests
             SocketC.CloseSocket();
             Send("prihod_001", "GET");
             Assert.Equal(3, System.Array.IndexOf(SocketC.recive(), null));
+        }
+
+        [Fact]
+        public void AFrameSplitOnTheWayIsReadWhole()
+        {
+            // A server on another loopback address answers GET in pieces that split the frames.
+            TcpListener Listener = new TcpListener(IPAddress.Parse("127.0.0.2"), 2000);
+            Listener.Start();
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                using (Socket Server = Listener.AcceptSocket())
+                {
+                    Server.NoDelay = true;
+                    Server.Receive(new byte[1024]);
+                    foreach (string Piece in new[] { "1", "   1", "7 ", "  abc", ";def" })
+                    {
+                        Server.Send(Encoding.ASCII.GetBytes(Piece));
+                        Thread.Sleep(100);
+                    }
+                }
+            });
+
+            SocketC.IP = "127.0.0.2";
+            Assert.True(SocketC.ConnectWithSocket());
+            Send("prihod_001", "GET");
+            string[] MassStroka = SocketC.recive();
+            SocketC.CloseSocket();
+            Listener.Stop();
+            Assert.Empty(Messages);
+            Assert.Equal("abc;def", MassStroka[0]);
         }
     }
 }
