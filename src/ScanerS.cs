@@ -1,5 +1,4 @@
 using System;
-using SystemC = System;
 
 
 namespace SmartDeviceProject1
@@ -10,8 +9,8 @@ namespace SmartDeviceProject1
     /// </summary>
     class ScanerS
     {
-        internal static SystemC.EventHandler MyReadNotifyHandler = null;
-        internal static SystemC.EventHandler MyStatusNotifyHandler = null;
+        internal static EventHandler MyReadNotifyHandler = null;
+        internal static EventHandler MyStatusNotifyHandler = null;
         internal static Symbol.Barcode.Reader MyReader = new Symbol.Barcode.Reader();
         internal static Symbol.Barcode.ReaderData MyReaderData = new Symbol.Barcode.ReaderData(Symbol.Barcode.ReaderDataTypes.Text, Symbol.Barcode.ReaderDataLengths.MaximumLabel);
         internal static Symbol.Barcode.ReaderData TheReaderData;
@@ -23,8 +22,8 @@ namespace SmartDeviceProject1
         {
             try
             {
-                MyReadNotifyHandler = new SystemC.EventHandler(MyReader_ReadNotify);
-                MyStatusNotifyHandler = new SystemC.EventHandler(MyReader_StatusNotify);
+                MyReadNotifyHandler = new EventHandler(MyReader_ReadNotify);
+                MyStatusNotifyHandler = new EventHandler(MyReader_StatusNotify);
 
                 MyReader.Actions.Enable();
                 // The handlers are attached before the read is queued, so no scan goes unnoticed.
@@ -52,7 +51,7 @@ namespace SmartDeviceProject1
             
         }
 
-        static void MyReader_ReadNotify(object Sender, SystemC.EventArgs e)
+        static void MyReader_ReadNotify(object Sender, EventArgs e)
         {
             // Get the data from the reader
             TheReaderData = MyReader.GetNextReaderData();
@@ -78,7 +77,7 @@ namespace SmartDeviceProject1
             }
         }
 
-        private static void MyReader_StatusNotify(object Sender, SystemC.EventArgs e)
+        private static void MyReader_StatusNotify(object Sender, EventArgs e)
         {
             // Get the latest status from the reader
             MyReader.GetNextStatus();
