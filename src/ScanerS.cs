@@ -71,8 +71,6 @@ namespace SmartDeviceProject1
             }
             else if (TheReaderData.Result != Symbol.Results.CANCELED)
             {
-                string ReadfailedMessage = "Read Failed\n" +
-                                            "Result = " + ((int)TheReaderData.Result).ToString("X8");
                 MyReader.Actions.Read(MyReaderData);
             }
         }
