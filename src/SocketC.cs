@@ -55,7 +55,7 @@ namespace SmartDeviceProject1
         public static bool SendDataToServer(String Data)
         {
             //-----------кодируем сообщение--------
-            Encoding ASCII = Encoding.GetEncoding(1251);
+            Encoding Cp1251 = Encoding.GetEncoding(1251);
 
             // The socket is created on the first send, and again when it failed to connect or was
             // closed.
@@ -73,7 +73,7 @@ namespace SmartDeviceProject1
                 try
                 {
                     //------посылаем сообщение-------------
-                    byte[] byteSend = ASCII.GetBytes(Data);
+                    byte[] byteSend = Cp1251.GetBytes(Data);
                     Client.Send(byteSend);
                     return true;
                 }
@@ -107,7 +107,7 @@ namespace SmartDeviceProject1
 
             ErrorText = "";
 
-            Encoding ASCII = Encoding.GetEncoding(1251);
+            Encoding Cp1251 = Encoding.GetEncoding(1251);
 
             string downloadStr = "";
             int ct = 0;
@@ -128,7 +128,7 @@ namespace SmartDeviceProject1
 
             // Receive returns 0 when the server closes the connection. That leaves an empty
             // string, which ends in the generic error below.
-            downloadStr = downloadStr + ASCII.GetString(bufReceiveData, 0, ct);
+            downloadStr = downloadStr + Cp1251.GetString(bufReceiveData, 0, ct);
 
 
             if (downloadStr.IndexOf("ERROR", 0) != -1)
@@ -298,7 +298,7 @@ namespace SmartDeviceProject1
         internal static Boolean cReceive(ref string Text, ref string ErrorText)
         {
             //------кодируем сообщения---------
-            Encoding utf = Encoding.GetEncoding(1251);
+            Encoding Cp1251 = Encoding.GetEncoding(1251);
 
             Byte[] bytes1 = new Byte[1024 * 40];
 
@@ -326,7 +326,7 @@ namespace SmartDeviceProject1
                 ErrorText = "Ошибка при чтении данных!";
                 return false;
             }
-            data1 = data1 + utf.GetString(bytes1, 0, bytesRec);
+            data1 = data1 + Cp1251.GetString(bytes1, 0, bytesRec);
 
             data1 = data1.Trim();
 
@@ -368,7 +368,7 @@ namespace SmartDeviceProject1
                 ErrorText = "Ошибка при чтении данных!";
                 return false;
             }
-            data1 = data1 + utf.GetString(bytes1, 0, bytesRec);
+            data1 = data1 + Cp1251.GetString(bytes1, 0, bytesRec);
 
             data1 = data1.Trim();
 
