@@ -29,7 +29,7 @@ namespace SmartDeviceProject1
             main.TableToSend.Rows.Add("GET");
 
             String[] MassStroka = null;
-            if (SocketC.SendDataToServer(SocketC.RrepareSrt()))
+            if (SocketC.SendDataToServer(SocketC.PrepareStr()))
             {
                 MassStroka = SocketC.recive();
             }
@@ -129,7 +129,7 @@ namespace SmartDeviceProject1
                 main.TableToSend.Rows.Add(String.Join(";", dr.ItemArray));
             }
 
-            if (!SocketC.SendDataToServer(SocketC.RrepareSrt())) return;
+            if (!SocketC.SendDataToServer(SocketC.PrepareStr())) return;
 
             string ErrorText = "";
             Boolean Result = SocketC.GetDataFromServerEND(ref ErrorText);

@@ -273,7 +273,7 @@ namespace SmartDeviceProject1
         /// 2   AB3   XYZ". Lengths count characters, which equal bytes because code page 1251 is
         /// single-byte.
         /// </summary>
-        internal static string RrepareSrt()
+        internal static string PrepareStr()
         {
             string Prob = "";
             string SendString = "4   ";

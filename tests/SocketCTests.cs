@@ -14,7 +14,7 @@ namespace SmartDeviceProject1.Tests
             main.TableToSend.Clear();
             main.TableToSend.Rows.Add(FileName);
             main.TableToSend.Rows.Add(Command);
-            Assert.True(SocketC.SendDataToServer(SocketC.RrepareSrt()));
+            Assert.True(SocketC.SendDataToServer(SocketC.PrepareStr()));
         }
 
         [Fact]
