@@ -31,7 +31,7 @@ namespace SmartDeviceProject1
                 ipHost = Dns.GetHostEntry(IP);
                 ipAddr = ipHost.AddressList[0];
                 ipEndPoint = new IPEndPoint(ipAddr,
-                               (Int32.Parse("2000")));
+                               2000);
                 //-------создаем сокет клиента---------
                 Client = new Socket(ipAddr.AddressFamily,
                            SocketType.Stream, ProtocolType.Tcp);
