@@ -50,7 +50,7 @@ namespace SmartDeviceProject1
                 return false;
             }
 
-        } //**
+        }
 
         public static bool SendDataToServer(String Data)
         {
@@ -95,7 +95,7 @@ namespace SmartDeviceProject1
 
             }
 
-        } //**
+        }
 
         /// <summary>
         /// Makes a single Receive of up to 2048 bytes, so a longer or split reply is read only in
@@ -150,7 +150,7 @@ namespace SmartDeviceProject1
 
             return false;
 
-        } //**
+        }
 
         /// <summary>
         /// Drops the text before the first space when that space is not at index 0, then trims: "12
